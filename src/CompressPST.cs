@@ -1,0 +1,95 @@
+using System;
+using System.Net.NetworkInformation;
+using System.Windows.Forms;
+using System.Reflection.Emit;
+using System.Security.Cryptography;
+using Ionic.Zip;
+using Aspose.Email.Storage.Pst;
+using Aspose.Email.Mapi;
+using System.Security.Policy;
+namespace CompressPST
+{
+    static class Program
+    {
+      
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+
+        {
+           
+            
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            // Blocks on the message loop until the main form closes.
+            Application.Run(new CompressPST());
+
+        }
+        public static void ZIPME(string sourceFolderPath)
+        {
+            // Any failure in adding or saving is swallowed, so callers get no signal that no
+            // archive was written.
+            try
+            {
+                // Archive path is the folder path plus "_" and the first three characters of a new
+                // GUID, so the zip lands beside the folder. For "C:\Mail\Box" this gives something
+                // like "C:\Mail\Box_3f9.zip"; three hex characters give 4096 possible suffixes.
+                string zlpath = sourceFolderPath + "_" + Guid.NewGuid().ToString().Substring(0, 3) + ".zip";
+                using ( ZipFile zip = new ZipFile())
+                {
+                    // Add the source folder to the zip file
+                    zip.AddDirectory(sourceFolderPath);
+                    zip.Save(zlpath);
+                }
+                // Reached only when Save returned without throwing.
+                Console.WriteLine("Folder compressed successfully.");
+            }
+            catch
+            {
+            }
+        }
+
+        public static Boolean isDemo = true;
+
+    }
+
+    internal class GridViewContent
+    {
+        private string sNo;
+        private string fileName;
+        private int totalCount;
+        public string sno
+        {
+            get { return this.sNo; }
+            set { this.sNo = value; }
+        }
+
+        public string filename
+        {
+            get { return this.fileName; }
+            set { this.fileName = value; }
+        }
+        public int totalcount
+        {
+            get { return this.totalCount; }
+            set { this.totalCount = value; }
+        }
+
+
+
+    }
+
+
+    class MyStaticClass
+    {
+        /// <summary>
+        /// Shared across the process; starts empty until something assigns a delete mode.
+        /// </summary>
+        public static String TypeOfDelete = String.Empty; 
+         
+    }
+
+
+}
