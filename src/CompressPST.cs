@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using System.Reflection.Emit;
@@ -53,6 +55,32 @@ namespace CompressPST
 
         public static Boolean isDemo = true;
 
+    }
+
+    internal class CompressPST : Form
+    {
+        TextBox folder = new TextBox { Dock = DockStyle.Top };
+        DataGridView grid = new DataGridView { Dock = DockStyle.Fill };
+
+        public CompressPST()
+        {
+            Text = "Compress PST";
+            Button load = new Button { Text = "Load", Dock = DockStyle.Top };
+            Button compress = new Button { Text = "Compress", Dock = DockStyle.Bottom };
+            load.Click += (sender, e) => LoadFolder(folder.Text);
+            compress.Click += (sender, e) => Program.ZIPME(folder.Text);
+            Controls.AddRange(new Control[] { grid, load, compress, folder });
+        }
+
+        public void LoadFolder(string folderPath)
+        {
+            grid.DataSource = Directory.GetFiles(folderPath, "*.pst").Select((path, i) => new GridViewContent
+            {
+                sno = (i + 1).ToString(),
+                filename = Path.GetFileName(path),
+                totalcount = PersonalStorage.FromFile(path).Store.GetTotalItemsCount()
+            }).ToList();
+        }
     }
 
     internal class GridViewContent
