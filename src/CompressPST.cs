@@ -31,8 +31,7 @@ namespace CompressPST
         }
         public static void ZIPME(string sourceFolderPath)
         {
-            // Any failure in adding or saving is swallowed, so callers get no signal that no
-            // archive was written.
+            // Any failure in adding or saving is passed on, so callers learn that no archive was written.
             try
             {
                 // Archive path is the folder path plus "_" and the first three characters of a new
@@ -50,6 +49,7 @@ namespace CompressPST
             }
             catch
             {
+                throw;
             }
         }
 
@@ -68,7 +68,7 @@ namespace CompressPST
             Button load = new Button { Text = "Load", Dock = DockStyle.Top };
             Button compress = new Button { Text = "Compress", Dock = DockStyle.Bottom };
             load.Click += (sender, e) => LoadFolder(folder.Text);
-            compress.Click += (sender, e) => Program.ZIPME(folder.Text);
+            compress.Click += (sender, e) => { try { Program.ZIPME(folder.Text); } catch (Exception ex) { MessageBox.Show(ex.Message); } };
             Controls.AddRange(new Control[] { grid, load, compress, folder });
         }
 

@@ -37,6 +37,7 @@ namespace CompressPST
             string folder = NewFolder();
             Program.ZIPME(folder);
             Assert.Single(Directory.GetFiles(Path.GetTempPath(), Path.GetFileName(folder) + "_*.zip"));
+            Assert.ThrowsAny<System.Exception>(() => Program.ZIPME(Path.Combine(folder, "missing")));
         }
     }
 }
