@@ -37,12 +37,12 @@ namespace CompressPST
                 // Archive path is the folder path plus "_" and the first three characters of a new
                 // GUID, so the zip lands beside the folder. For "C:\Mail\Box" this gives something
                 // like "C:\Mail\Box_3f9.zip"; three hex characters give 4096 possible suffixes.
-                string zlpath = sourceFolderPath + "_" + Guid.NewGuid().ToString().Substring(0, 3) + ".zip";
+                string zipPath = sourceFolderPath + "_" + Guid.NewGuid().ToString().Substring(0, 3) + ".zip";
                 using ( ZipFile zip = new ZipFile())
                 {
                     // Add the source folder to the zip file
                     zip.AddDirectory(sourceFolderPath);
-                    zip.Save(zlpath);
+                    zip.Save(zipPath);
                 }
                 // Reached only when Save returned without throwing.
                 Console.WriteLine("Folder compressed successfully.");
